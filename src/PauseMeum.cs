@@ -1,0 +1,52 @@
+using UnityEngine;
+
+public class PauseMeum : MonoBehaviour
+{
+
+	/// <summary>
+	/// This is separate from GameManager.isPaused, and each is cleared by different loaders.
+	/// </summary>
+	public static bool GameIspaused;
+
+	public GameObject[] pauseMenuUI;
+	// Start is called before the first frame update
+	void Start()
+	{
+
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+		// Escape is ignored after game over, so the end-screen pause cannot be resumed.
+		if (Input.GetKeyDown(KeyCode.Escape) && !GameManager.isGameOver)
+		{
+			if (GameIspaused)
+			{
+				Resume();
+			}
+			else
+			{
+				Pause();
+			}
+		}
+	}
+
+	public void Resume()
+	{
+
+		pauseMenuUI[0].SetActive(false);
+		pauseMenuUI[1].SetActive(false);
+		Time.timeScale = 1f;
+		GameIspaused = false;
+	}
+
+	public void Pause()
+	{
+
+		pauseMenuUI[0].SetActive(true);
+		pauseMenuUI[1].SetActive(true);
+		Time.timeScale = 0f;
+		GameIspaused = true;
+	}
+}

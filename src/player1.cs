@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class player1 : paddle
+{
+	private Vector2 direcation;
+
+    // Update is called once per frame
+    private void Update()
+	{
+		if (Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow))
+		{
+			// Keys are sampled per frame; the force is applied in FixedUpdate for the physics
+			// step.
+			direcation = Vector2.up;
+		}else if(Input.GetKey(KeyCode.S) || Input.GetKey(KeyCode.DownArrow))
+		{
+			direcation = Vector2.down;
+		}
+		else
+		{
+			// Zero stops adding force; the existing velocity remains.
+			direcation = Vector2.zero;
+		}
+	}
+	private void FixedUpdate()
+	{
+		if(direcation.sqrMagnitude != 0)
+		{
+			rb.AddForce(direcation * speed);
+		}
+	}
+}

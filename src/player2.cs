@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class player2 : paddle
+{
+	private Vector2 direcation;
+	// Update is called once per frame
+	private void Update()
+	{
+		// P or UpArrow moves up and L or DownArrow moves down; up wins if both are held.
+		if (Input.GetKey(KeyCode.P) || Input.GetKey(KeyCode.UpArrow))
+		{
+			// Scaling by deltaTime makes speed per second.
+			Vector3 direcation = new Vector3(0, speed * Time.deltaTime, 0);
+			transform.position += direcation;
+
+		}else if (Input.GetKey(KeyCode.L) || Input.GetKey(KeyCode.DownArrow))
+		{
+			Vector3 direcation = new Vector3(0, -speed * Time.deltaTime, 0);
+			transform.position += direcation;
+		}
+	}
+	private void FixedUpdate()
+	{
+		if (direcation.sqrMagnitude != 0)
+		{
+			rb.AddForce(direcation * speed);
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class playpaddle : paddle
+{
+	private Vector3 direcation;
+	// Update is called once per frame
+	private void Update()
+	{
+		// W or UpArrow moves up and S or DownArrow moves down; up wins if both are held.
+		if (Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow))
+		{
+			// deltaTime scaling: speed 10 moves 10 units each second.
+			Vector3 direcation = new Vector3(0, speed * Time.deltaTime, 0);
+	        transform.position += direcation;
+
+		}
+		else if (Input.GetKey(KeyCode.S) || Input.GetKey(KeyCode.DownArrow))
+		{
+			Vector3 direcation = new Vector3(0, -speed * Time.deltaTime, 0);
+			transform.position += direcation;
+		}
+	}
+
+	private void FixedUpdate()
+	{
+		if (direcation.sqrMagnitude != 0)
+		{
+			rb.AddForce(direcation * speed);
+		}
+	}
+}
