@@ -49,7 +49,7 @@ public static class Program
 				break;
 			case "button":
 				var call = words[1].Split('.');
-				var script = Object.FindObjectOfType(typeof(ball).Assembly.GetType(call[0]));
+				var script = Object.FindObjectOfType(typeof(paddle).Assembly.GetType(call[0]));
 				script.GetType().GetMethod(call[1]).Invoke(script, null);
 				Engine.Frame();
 				break;
