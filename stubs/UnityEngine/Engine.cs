@@ -54,6 +54,7 @@ namespace UnityEngine
 	/// <summary>Not Unity's: the frame, which the host calls.</summary>
 	public static class Engine
 	{
+		internal const float step = 0.02f;
 		internal static List<MonoBehaviour> fresh = new();
 		internal static List<(MonoBehaviour script, string method, double due)> invokes = new();
 		internal static double clock;
@@ -94,7 +95,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float timeScale = 1f;
-		public static float deltaTime => 0.02f * timeScale;
+		public static float deltaTime => Engine.step * timeScale;
 	}
 
 	public static class Random

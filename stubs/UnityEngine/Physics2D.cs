@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		public Vector2 velocity;
 		public Vector2 position { get => transform.position; set => transform.position = value; }
-		public void AddForce(Vector2 force) => velocity += force * 0.02f;
+		public void AddForce(Vector2 force) => velocity += force * Engine.step;
 	}
 
 	public class Collider2D : Component { }
@@ -47,7 +47,7 @@ namespace UnityEngine
 		/// <summary>Moves the bodies, then bounces and reports each pair that begins to overlap.</summary>
 		internal static void Step()
 		{
-			foreach (var body in Engine.Live<Rigidbody2D>()) body.position += body.velocity * 0.02f;
+			foreach (var body in Engine.Live<Rigidbody2D>()) body.position += body.velocity * Engine.step;
 			var boxes = Engine.Live<BoxCollider2D>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
