@@ -17,9 +17,10 @@ public class LoadGame1 : MonoBehaviour
 	public void LoadGame5()
 	{
 		SceneManager.LoadScene(1);
-		if (GameManager.isPaused)
+		if (GameManager.isPaused || PauseMeum.GameIspaused)
 		{
 			GameManager.isPaused = false;
+			PauseMeum.GameIspaused = false;
 			Time.timeScale = 1f;
 			GameManager.isGameOver = false;
 		}
@@ -28,6 +29,10 @@ public class LoadGame1 : MonoBehaviour
 	public void LoadGame2()
 	{
 		SceneManager.LoadScene(2);
+		Time.timeScale = 1f;
+		GameManager.isPaused = false;
+		GameManager.isGameOver = false;
+		PauseMeum.GameIspaused = false;
 	}
 
 	public void LoadGame3()
@@ -43,15 +48,17 @@ public class LoadGame1 : MonoBehaviour
 		Time.timeScale = 1f;
 		GameManager.isPaused = false;
 		GameManager.isGameOver = false;
+		PauseMeum.GameIspaused = false;
 
 	}
 
 	public void LoadGame6()
 	{
 		SceneManager.LoadScene(4);
-		if (GameManager.isPaused)
+		if (GameManager.isPaused || PauseMeum.GameIspaused)
 		{
 			GameManager.isPaused = false;
+			PauseMeum.GameIspaused = false;
 			Time.timeScale = 1f;
 			GameManager.isGameOver = false;
 		}
@@ -60,9 +67,10 @@ public class LoadGame1 : MonoBehaviour
 	public void LoadGame7()
 	{
 
-		if (GameManager.isPaused)
+		if (GameManager.isPaused || PauseMeum.GameIspaused)
 		{
 			GameManager.isPaused = false;
+			PauseMeum.GameIspaused = false;
 			Time.timeScale = 1f;
 			GameManager.isGameOver = false;
 		}

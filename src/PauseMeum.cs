@@ -4,7 +4,7 @@ public class PauseMeum : MonoBehaviour
 {
 
 	/// <summary>
-	/// This is separate from GameManager.isPaused, and each is cleared by different loaders.
+	/// This is separate from GameManager.isPaused; the game-scene loaders clear both.
 	/// </summary>
 	public static bool GameIspaused;
 

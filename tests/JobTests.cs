@@ -192,8 +192,8 @@ public class JobTests
 	}
 
 	[Theory]
-	[InlineData("LoadGame1.LoadGame5", false, true, 1)]
-	[InlineData("LoadGame1.LoadGame2", true, true, 0)]
+	[InlineData("LoadGame1.LoadGame5", false, false, 1)]
+	[InlineData("LoadGame1.LoadGame2", false, false, 1)]
 	[InlineData("LoadGame1.LoadGame3", true, false, 1)]
 	[InlineData("loadgame2.LoadGame3", true, true, 1)]
 	public void LoadersClearTheirOwnFlagsAfterGameOver(string button, bool gameOver, bool escapePaused, float timeScale)
@@ -203,5 +203,17 @@ public class JobTests
 		Time.timeScale = 0;
 		Play("button " + button);
 		Assert.Equal((gameOver, gameOver, escapePaused, timeScale), (GameManager.isPaused, GameManager.isGameOver, PauseMeum.GameIspaused, Time.timeScale));
+	}
+
+	[Fact]
+	public void LoadersUnfreezeAfterEscapePause()
+	{
+		Table();
+		Play("run 1 Escape");
+		foreach (var loader in new[] { 5, 2, 4, 6, 7 })
+		{
+			Assert.Contains("timeScale 1, pause menu hidden", Status("button LoadGame1.LoadGame" + loader));
+			Assert.Contains("timeScale 0, pause menu shown", Status("run 1 Escape"));
+		}
 	}
 }
