@@ -46,9 +46,9 @@ public class ball : MonoBehaviour
 		float y = Random.value < 0.5f ? Random.Range (-1f, -0.5f) : Random.Range (.5f, 1f);
 
 
-		Vector2 direcation = new Vector2 (x, y);
+		Vector2 direction = new Vector2 (x, y);
 
-		rb.AddForce (direcation * speed);
+		rb.AddForce (direction * speed);
 	}
 
 	public void AddForce(Vector2 force)

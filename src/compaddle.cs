@@ -17,14 +17,14 @@ public class compaddle : paddle
 				if(ball.position.y > this.transform.position.y)
 				{
 
-					Vector3 direcation = new Vector3(0, speed* Time.deltaTime, 0);
-					this.transform.position += direcation;
+					Vector3 direction = new Vector3(0, speed* Time.deltaTime, 0);
+					this.transform.position += direction;
 				}
 				else if (ball.position.y < this.transform.position.y)
 				{
 
-					Vector3 direcation = new Vector3(0, -speed * Time.deltaTime, 0);
-					this.transform.position += direcation;
+					Vector3 direction = new Vector3(0, -speed * Time.deltaTime, 0);
+					this.transform.position += direction;
 				}
 			}
 
@@ -35,15 +35,15 @@ public class compaddle : paddle
 			// Two-player mode; UpArrow and DownArrow also drive the left paddle.
 			if (Input.GetKey(KeyCode.P) || Input.GetKey(KeyCode.UpArrow))
 			{
-				Vector3 direcation = new Vector3(0, speed * Time.deltaTime, 0);
-				transform.position += direcation;
+				Vector3 direction = new Vector3(0, speed * Time.deltaTime, 0);
+				transform.position += direction;
 
 			}
 			else if (Input.GetKey(KeyCode.L) || Input.GetKey(KeyCode.DownArrow))
 			{
 
-				Vector3 direcation = new Vector3(0, -speed * Time.deltaTime, 0);
-				transform.position += direcation;
+				Vector3 direction = new Vector3(0, -speed * Time.deltaTime, 0);
+				transform.position += direction;
 			}
 		}
 			

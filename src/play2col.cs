@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class play2col : paddle
 {
-	private Vector2 direcation;
+	private Vector2 direction;
 
 	// Update is called once per frame
 	private void Update()
@@ -10,23 +10,23 @@ public class play2col : paddle
 		if (Input.GetKey(KeyCode.P) || Input.GetKey(KeyCode.UpArrow))
 		{
 			// This uses the same keys as player2, and UpArrow also drives player1.
-			direcation = Vector2.up;
+			direction = Vector2.up;
 		}
 		else if (Input.GetKey(KeyCode.L) || Input.GetKey(KeyCode.DownArrow))
 		{
-			direcation = Vector2.down;
+			direction = Vector2.down;
 		}
 		else
 		{
 			// Clearing this each frame stops force once the keys are released.
-			direcation = Vector2.zero;
+			direction = Vector2.zero;
 		}
 	}
 	private void FixedUpdate()
 	{
-		if (direcation.sqrMagnitude != 0)
+		if (direction.sqrMagnitude != 0)
 		{
-			rb.AddForce(direcation * speed);
+			rb.AddForce(direction * speed);
 		}
 	}
 }

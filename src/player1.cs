@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class player1 : paddle
 {
-	private Vector2 direcation;
+	private Vector2 direction;
 
     // Update is called once per frame
     private void Update()
@@ -11,22 +11,22 @@ public class player1 : paddle
 		{
 			// Keys are sampled per frame; the force is applied in FixedUpdate for the physics
 			// step.
-			direcation = Vector2.up;
+			direction = Vector2.up;
 		}else if(Input.GetKey(KeyCode.S) || Input.GetKey(KeyCode.DownArrow))
 		{
-			direcation = Vector2.down;
+			direction = Vector2.down;
 		}
 		else
 		{
 			// Zero stops adding force; the existing velocity remains.
-			direcation = Vector2.zero;
+			direction = Vector2.zero;
 		}
 	}
 	private void FixedUpdate()
 	{
-		if(direcation.sqrMagnitude != 0)
+		if(direction.sqrMagnitude != 0)
 		{
-			rb.AddForce(direcation * speed);
+			rb.AddForce(direction * speed);
 		}
 	}
 }

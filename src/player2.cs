@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class player2 : paddle
 {
-	private Vector2 direcation;
+	private Vector2 direction;
 	// Update is called once per frame
 	private void Update()
 	{
@@ -10,20 +10,20 @@ public class player2 : paddle
 		if (Input.GetKey(KeyCode.P) || Input.GetKey(KeyCode.UpArrow))
 		{
 			// Scaling by deltaTime makes speed per second.
-			Vector3 direcation = new Vector3(0, speed * Time.deltaTime, 0);
-			transform.position += direcation;
+			Vector3 direction = new Vector3(0, speed * Time.deltaTime, 0);
+			transform.position += direction;
 
 		}else if (Input.GetKey(KeyCode.L) || Input.GetKey(KeyCode.DownArrow))
 		{
-			Vector3 direcation = new Vector3(0, -speed * Time.deltaTime, 0);
-			transform.position += direcation;
+			Vector3 direction = new Vector3(0, -speed * Time.deltaTime, 0);
+			transform.position += direction;
 		}
 	}
 	private void FixedUpdate()
 	{
-		if (direcation.sqrMagnitude != 0)
+		if (direction.sqrMagnitude != 0)
 		{
-			rb.AddForce(direcation * speed);
+			rb.AddForce(direction * speed);
 		}
 	}
 }

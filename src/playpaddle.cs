@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class playpaddle : paddle
 {
-	private Vector3 direcation;
+	private Vector3 direction;
 	// Update is called once per frame
 	private void Update()
 	{
@@ -10,22 +10,22 @@ public class playpaddle : paddle
 		if (Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow))
 		{
 			// deltaTime scaling: speed 10 moves 10 units each second.
-			Vector3 direcation = new Vector3(0, speed * Time.deltaTime, 0);
-	        transform.position += direcation;
+			Vector3 direction = new Vector3(0, speed * Time.deltaTime, 0);
+	        transform.position += direction;
 
 		}
 		else if (Input.GetKey(KeyCode.S) || Input.GetKey(KeyCode.DownArrow))
 		{
-			Vector3 direcation = new Vector3(0, -speed * Time.deltaTime, 0);
-			transform.position += direcation;
+			Vector3 direction = new Vector3(0, -speed * Time.deltaTime, 0);
+			transform.position += direction;
 		}
 	}
 
 	private void FixedUpdate()
 	{
-		if (direcation.sqrMagnitude != 0)
+		if (direction.sqrMagnitude != 0)
 		{
-			rb.AddForce(direcation * speed);
+			rb.AddForce(direction * speed);
 		}
 	}
 }
