@@ -46,9 +46,7 @@ public class ball : MonoBehaviour
 		float y = Random.value < 0.5f ? Random.Range (-1f, -0.5f) : Random.Range (.5f, 1f);
 
 
-		Vector2 direction = new Vector2 (x, y);
-
-		rb.AddForce (direction * speed);
+		rb.AddForce (new Vector2 (x, y) * speed);
 	}
 
 	public void AddForce(Vector2 force)

@@ -17,14 +17,12 @@ public class compaddle : paddle
 				if(ball.position.y > this.transform.position.y)
 				{
 
-					Vector3 direction = new Vector3(0, speed* Time.deltaTime, 0);
-					this.transform.position += direction;
+					this.transform.position += new Vector3(0, speed* Time.deltaTime, 0);
 				}
 				else if (ball.position.y < this.transform.position.y)
 				{
 
-					Vector3 direction = new Vector3(0, -speed * Time.deltaTime, 0);
-					this.transform.position += direction;
+					this.transform.position += new Vector3(0, -speed * Time.deltaTime, 0);
 				}
 			}
 
@@ -35,15 +33,13 @@ public class compaddle : paddle
 			// Two-player mode; UpArrow and DownArrow also drive the left paddle.
 			if (Input.GetKey(KeyCode.P) || Input.GetKey(KeyCode.UpArrow))
 			{
-				Vector3 direction = new Vector3(0, speed * Time.deltaTime, 0);
-				transform.position += direction;
+				transform.position += new Vector3(0, speed * Time.deltaTime, 0);
 
 			}
 			else if (Input.GetKey(KeyCode.L) || Input.GetKey(KeyCode.DownArrow))
 			{
 
-				Vector3 direction = new Vector3(0, -speed * Time.deltaTime, 0);
-				transform.position += direction;
+				transform.position += new Vector3(0, -speed * Time.deltaTime, 0);
 			}
 		}
 			

@@ -10,13 +10,11 @@ public class player2 : paddle
 		if (Input.GetKey(KeyCode.P) || Input.GetKey(KeyCode.UpArrow))
 		{
 			// Scaling by deltaTime makes speed per second.
-			Vector3 direction = new Vector3(0, speed * Time.deltaTime, 0);
-			transform.position += direction;
+			transform.position += new Vector3(0, speed * Time.deltaTime, 0);
 
 		}else if (Input.GetKey(KeyCode.L) || Input.GetKey(KeyCode.DownArrow))
 		{
-			Vector3 direction = new Vector3(0, -speed * Time.deltaTime, 0);
-			transform.position += direction;
+			transform.position += new Vector3(0, -speed * Time.deltaTime, 0);
 		}
 	}
 	private void FixedUpdate()

@@ -10,14 +10,12 @@ public class playpaddle : paddle
 		if (Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow))
 		{
 			// deltaTime scaling: speed 10 moves 10 units each second.
-			Vector3 direction = new Vector3(0, speed * Time.deltaTime, 0);
-	        transform.position += direction;
+			transform.position += new Vector3(0, speed * Time.deltaTime, 0);
 
 		}
 		else if (Input.GetKey(KeyCode.S) || Input.GetKey(KeyCode.DownArrow))
 		{
-			Vector3 direction = new Vector3(0, -speed * Time.deltaTime, 0);
-			transform.position += direction;
+			transform.position += new Vector3(0, -speed * Time.deltaTime, 0);
 		}
 	}
 
