@@ -35,10 +35,10 @@ public class ball : MonoBehaviour
 
 		// Invoke looks the method up by this exact string and counts scaled time, so the serve is
 		// held back while timeScale is 0.
-		Invoke ("AddStartingForcre",time);
+		Invoke ("AddStartingForce",time);
 	}
 
-	public void AddStartingForcre()
+	public void AddStartingForce()
 	{
 
 		float x = Random.value < 0.5f ? -1 : 1;

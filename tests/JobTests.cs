@@ -63,7 +63,7 @@ public class JobTests
 		var directions = Enumerable.Range(0, 200).Select(_ =>
 		{
 			game.ball.ResetPosition();
-			game.ball.AddStartingForcre();
+			game.ball.AddStartingForce();
 			var velocity = game.ball.GetComponent<Rigidbody2D>().velocity * (1 / (game.ball.speed * 0.02f));
 			Assert.Equal(1, Math.Abs(velocity.x), 3);
 			Assert.InRange(Math.Abs(velocity.y), 0.5f, 1f);
