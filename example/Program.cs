@@ -102,7 +102,7 @@ public static class Program
 		game.computerScoreText = Text("0");
 		game.winnerText = Text("");
 		game.pauseMenuUI = new[] { Hidden("resume"), Hidden("to menu") };
-		new GameObject("pause").AddComponent<PauseMeum>().pauseMenuUI = game.pauseMenuUI;
+		new GameObject("pause").AddComponent<PauseMenu>().pauseMenuUI = game.pauseMenuUI;
 		Goal(-10.5f, game.ComputerScores);
 		Goal(10.5f, game.PlayerScores);
 		var music = new GameObject("music");

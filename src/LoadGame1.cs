@@ -17,10 +17,10 @@ public class LoadGame1 : MonoBehaviour
 	public void LoadGame5()
 	{
 		SceneManager.LoadScene(1);
-		if (GameManager.isPaused || PauseMeum.GameIspaused)
+		if (GameManager.isPaused || PauseMenu.GameIsPaused)
 		{
 			GameManager.isPaused = false;
-			PauseMeum.GameIspaused = false;
+			PauseMenu.GameIsPaused = false;
 			Time.timeScale = 1f;
 			GameManager.isGameOver = false;
 		}
@@ -32,14 +32,14 @@ public class LoadGame1 : MonoBehaviour
 		Time.timeScale = 1f;
 		GameManager.isPaused = false;
 		GameManager.isGameOver = false;
-		PauseMeum.GameIspaused = false;
+		PauseMenu.GameIsPaused = false;
 	}
 
 	public void LoadGame3()
 	{
 		SceneManager.LoadScene(0);
 		Time.timeScale = 1f;
-		PauseMeum.GameIspaused = false;
+		PauseMenu.GameIsPaused = false;
 	}
 
 	public void LoadGame4()
@@ -48,17 +48,17 @@ public class LoadGame1 : MonoBehaviour
 		Time.timeScale = 1f;
 		GameManager.isPaused = false;
 		GameManager.isGameOver = false;
-		PauseMeum.GameIspaused = false;
+		PauseMenu.GameIsPaused = false;
 
 	}
 
 	public void LoadGame6()
 	{
 		SceneManager.LoadScene(4);
-		if (GameManager.isPaused || PauseMeum.GameIspaused)
+		if (GameManager.isPaused || PauseMenu.GameIsPaused)
 		{
 			GameManager.isPaused = false;
-			PauseMeum.GameIspaused = false;
+			PauseMenu.GameIsPaused = false;
 			Time.timeScale = 1f;
 			GameManager.isGameOver = false;
 		}
@@ -67,10 +67,10 @@ public class LoadGame1 : MonoBehaviour
 	public void LoadGame7()
 	{
 
-		if (GameManager.isPaused || PauseMeum.GameIspaused)
+		if (GameManager.isPaused || PauseMenu.GameIsPaused)
 		{
 			GameManager.isPaused = false;
-			PauseMeum.GameIspaused = false;
+			PauseMenu.GameIsPaused = false;
 			Time.timeScale = 1f;
 			GameManager.isGameOver = false;
 		}

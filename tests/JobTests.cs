@@ -14,7 +14,7 @@ public class JobTests
 	public JobTests()
 	{
 		Console.SetOut(sounds);
-		ButtonJudge.IsPVE = GameManager.isPaused = GameManager.isGameOver = PauseMeum.GameIspaused = false;
+		ButtonJudge.IsPVE = GameManager.isPaused = GameManager.isGameOver = PauseMenu.GameIsPaused = false;
 		Time.timeScale = 1;
 		SceneManager.builder = Program.Build;
 		(Program.Left, Program.Right) = ("playpaddle", "compaddle");
@@ -166,7 +166,7 @@ public class JobTests
 		Table();
 		Assert.Contains("ball (0.00, 0.00), paddles 0.00 0.00, score 0:0, winner '', timeScale 0, pause menu shown", Status("run 1 Escape", "run 100"));
 		Assert.Contains("timeScale 1, pause menu hidden", Status("run 1 Escape"));
-		Assert.Contains("timeScale 1, pause menu hidden", Status("run 1 Escape", "button PauseMeum.Resume"));
+		Assert.Contains("timeScale 1, pause menu hidden", Status("run 1 Escape", "button PauseMenu.Resume"));
 	}
 
 	[Fact]
@@ -199,10 +199,10 @@ public class JobTests
 	public void LoadersClearTheirOwnFlagsAfterGameOver(string button, bool gameOver, bool escapePaused, float timeScale)
 	{
 		Table();
-		GameManager.isPaused = GameManager.isGameOver = PauseMeum.GameIspaused = true;
+		GameManager.isPaused = GameManager.isGameOver = PauseMenu.GameIsPaused = true;
 		Time.timeScale = 0;
 		Play("button " + button);
-		Assert.Equal((gameOver, gameOver, escapePaused, timeScale), (GameManager.isPaused, GameManager.isGameOver, PauseMeum.GameIspaused, Time.timeScale));
+		Assert.Equal((gameOver, gameOver, escapePaused, timeScale), (GameManager.isPaused, GameManager.isGameOver, PauseMenu.GameIsPaused, Time.timeScale));
 	}
 
 	[Fact]

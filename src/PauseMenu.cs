@@ -1,12 +1,12 @@
 using UnityEngine;
 
-public class PauseMeum : MonoBehaviour
+public class PauseMenu : MonoBehaviour
 {
 
 	/// <summary>
 	/// This is separate from GameManager.isPaused; the game-scene loaders clear both.
 	/// </summary>
-	public static bool GameIspaused;
+	public static bool GameIsPaused;
 
 	public GameObject[] pauseMenuUI;
 	// Start is called before the first frame update
@@ -21,7 +21,7 @@ public class PauseMeum : MonoBehaviour
 		// Escape is ignored after game over, so the end-screen pause cannot be resumed.
 		if (Input.GetKeyDown(KeyCode.Escape) && !GameManager.isGameOver)
 		{
-			if (GameIspaused)
+			if (GameIsPaused)
 			{
 				Resume();
 			}
@@ -38,7 +38,7 @@ public class PauseMeum : MonoBehaviour
 		pauseMenuUI[0].SetActive(false);
 		pauseMenuUI[1].SetActive(false);
 		Time.timeScale = 1f;
-		GameIspaused = false;
+		GameIsPaused = false;
 	}
 
 	public void Pause()
@@ -47,6 +47,6 @@ public class PauseMeum : MonoBehaviour
 		pauseMenuUI[0].SetActive(true);
 		pauseMenuUI[1].SetActive(true);
 		Time.timeScale = 0f;
-		GameIspaused = true;
+		GameIsPaused = true;
 	}
 }
