@@ -71,7 +71,7 @@ public class GameManager : MonoBehaviour
 			// Stop the background loop before the victory clip, which plays through the same
 			// AudioSource.
 			Music.MusicStop();
-			Music.giaomusic();
+			Music.playShengli();
 
 		}
 		else if (player2Score >= roundsNeededToWin)
@@ -89,7 +89,7 @@ public class GameManager : MonoBehaviour
 			isGameOver = true;
 			isPaused = true;
 			Music.MusicStop();
-			Music.giaomusic();
+			Music.playShengli();
 		}
 	}
 

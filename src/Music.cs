@@ -29,7 +29,7 @@ public class Music : MonoBehaviour
 		bgm.Stop();
 	}
 
-	public static void giaomusic()
+	public static void playShengli()
     {
 		bgm.PlayOneShot(shengli);
     }
